@@ -1,0 +1,676 @@
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using synonia.Api;
+using synonia.Common;
+using synonia.Utils;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Threading;
+using TencentCloud.Asr.V20190614;
+using TencentCloud.Asr.V20190614.Models;
+using TencentCloud.Common;
+using TencentCloud.Common.Profile;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace synonia.UserComponent
+{
+    /// <summary>
+    /// Copywriting.xaml 的交互逻辑
+    /// </summary>
+    public partial class Copywriting : UserControl
+    {
+        private MainWindow _mainWindow = Application.Current.Windows.Cast<Window>().FirstOrDefault(window => window is MainWindow) as MainWindow;
+
+        public Copywriting()
+        {
+            InitializeComponent();
+            // 窗口加载完毕后执行的方法
+            Loaded += Copywriting_Loaded;
+        }
+
+        private void Copywriting_Loaded(object sender, RoutedEventArgs e)
+        {
+            string uid = UserInfo.GetSettingString("userid");
+            string vipStatus = UserInfo.GetSettingString("vipStatus");
+            string isinsvip = UserInfo.GetSettingString("isinsvip");
+            if (uid == "" || uid == null)
+            {
+                PaintNumText.Visibility = Visibility.Collapsed;
+                PaintNumText2.Visibility = Visibility.Collapsed;
+                PaintNumText3.Visibility = Visibility.Collapsed;
+                PaintNumText4.Visibility = Visibility.Visible;
+            }
+            else
+            {
+                if (UserInfo.GetSettingString("vipStatus") == "1" || UserInfo.GetSettingString("isinsvip") == "1")
+                {
+                    PaintNumText.Visibility = Visibility.Visible;
+                    PaintNumText2.Visibility = Visibility.Visible;
+                    PaintNumText3.Visibility = Visibility.Collapsed;
+                    PaintNumText4.Visibility = Visibility.Collapsed;
+                    //显示今日剩余提取次数；
+                    string nowTime = DateTime.Now.ToString("d");//获取当前时间
+                    string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
+                    if (extractCount == null || extractCount == "")
+                    {
+                        return;
+                    }
+                    string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
+                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid").ToString())
+                    {
+                        PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(extractArr[1])) + "次";
+                    }
+                }
+                else
+                {
+                    PaintNumText.Visibility = Visibility.Collapsed;
+                    PaintNumText2.Visibility = Visibility.Collapsed;
+                    PaintNumText3.Visibility = Visibility.Visible;
+                    PaintNumText4.Visibility = Visibility.Collapsed;
+                }
+            }
+        }
+
+        private async void ImprotCopywritingForLink(object sender, RoutedEventArgs e)
+        {
+            if (CheckLoginAndVip() == false)
+            {
+                return;
+            }
+            if (this.improtCopywritingOfLink_import.Text.Length == 0)
+            {
+                MessageBox.Show("输入为空");
+                return;
+            }
+            string nowTime = DateTime.Now.ToString("d");//获取当前时间
+            string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
+            if (extractCount != null && extractCount != "")
+            {
+                string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
+
+                if (extractArr[0] == nowTime && Convert.ToInt32(extractArr[1]) >= 20 && extractArr[2] == UserInfo.GetSettingString("userid"))
+                {
+                    MessageBox.Show("今日次数已用完！");
+                    return;
+                }
+            }
+
+            //step 2:请求流程 开启旋转菊花 关闭文案内容输入框 获取视频地址
+            ChangeLoadingStatus_Copywriting("1", "1");
+            JObject jo = await RequestApi.VideoParse(new JObject()
+            {
+                { "url",this.improtCopywritingOfLink_import.Text }
+            });
+            string documentUrl = "";
+            if (jo.Property("code") != null)
+            {
+                if (jo["code"].ToString() == "200")
+                {
+                    documentUrl = jo["data"]["url"].ToString();
+                }
+                else
+                {
+                    MessageBox.Show("解析失败");
+                    ChangeLoadingStatus_Copywriting("1", "0");
+                    return;
+                }
+            }
+            else
+            {
+                MessageBox.Show("解析失败");
+                ChangeLoadingStatus_Copywriting("1", "0");
+                return;
+            }
+            //step 3:根据视频地址获取文案
+            string taskId = getTaskId(documentUrl);
+            if (taskId != null && taskId != "")
+            {
+                DescribeTaskStatus(taskId, "1");
+            }
+            else
+            {
+                ChangeLoadingStatus_Copywriting("1", "0");
+            }
+        }
+        private void UseCopywritingForLink(object sender, RoutedEventArgs e)
+        {
+            return;
+        }
+        private async void ChooseImprotCopywritingOfMedio(object sender, MouseButtonEventArgs e)
+        {
+            if (CheckLoginAndVip() == false)
+            {
+                return;
+            }
+            string nowTime = DateTime.Now.ToString("d");//获取当前时间
+            string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
+            if (extractCount != null && extractCount != "")
+            {
+                string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
+
+                if (extractArr[0] == nowTime && Convert.ToInt32(extractArr[1]) >= 20 && extractArr[2] == UserInfo.GetSettingString("userid"))
+                {
+                    MessageBox.Show("今日次数已用完！", "");
+                    return;
+                }
+            }
+            OpenFileDialog dialog = new OpenFileDialog
+            {
+                Title = "配音神器-选择音视频文件"
+            };
+            dialog.RestoreDirectory = true;
+            dialog.Multiselect = true;
+            dialog.Filter = "音视频文件|*.mp3;*.mp4;*.mav;*.acc;*.ops";
+            if (dialog.ShowDialog().GetValueOrDefault())
+            {
+                //step 2:请求流程
+                ChangeLoadingStatus_Copywriting("2", "1");
+                string path = dialog.FileName;
+                int videoSize = MediaInfo.GetMediaSize(path);
+                int videoTime = MediaInfo.GetVideoTime(path);
+                if (videoSize > 100)
+                {
+                    ChangeLoadingStatus_Copywriting("2", "0");
+                    MessageBox.Show("请选择大小不超过100M的音视频文件！", "");
+                    return;
+                }
+                if (videoTime > 900)
+                {
+                    ChangeLoadingStatus_Copywriting("2", "0");
+                    MessageBox.Show("请选择时长不超过15分钟的音视频文件！", "");
+                    return;
+                }
+                string videoName = path.Substring(path.LastIndexOf("\\") + 1).Split('.')[0];
+                DateTime nowDate = DateTime.Now;
+                string fileName = "web2/music/" + nowDate.Year + "/" + nowDate.Month + "/" + nowDate.Day + "/" + APP.UserId + ((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString() + ".mp3";
+                Uri uri = AliyunOssUtil.upload(fileName, path);
+                string taskId = getTaskId(uri.ToString());
+                DescribeTaskStatus(taskId, "2");
+            }
+        }
+
+        private void UseCopywritingForMedio(object sender, RoutedEventArgs e)
+        {
+            return;
+        }
+
+        private async void ChooseImprotCopywritingOfText(object sender, MouseButtonEventArgs e)
+        {
+            if (CheckLoginAndVip() == false)
+            {
+                return;
+            }
+            OpenFileDialog dialog = new OpenFileDialog
+            {
+                Title = "配音神器-选择文本文件"
+            };
+            dialog.RestoreDirectory = true;
+            dialog.Multiselect = true;
+            dialog.Filter = "文本文件|*.txt;*.doc;*.docx;*.ass;*.srt";
+            if (dialog.ShowDialog().GetValueOrDefault())
+            {
+                ChangeLoadingStatus_Copywriting("3", "1");
+                string path = dialog.FileName;
+                string pathType = path.Substring(path.LastIndexOf("\\") + 1).Split('.')[1];
+                string dataContent = "";
+                try
+                {
+                    if (pathType == "docx" || pathType == "doc")
+                    {
+                        dataContent = ReadDocxUtil.ReadFileContentDoc(path).Replace("<br>", "").Replace("&nbsp", "");
+                    }
+                    else
+                    {
+                        using (var reader = new System.IO.StreamReader(path, System.Text.Encoding.UTF8))
+                        {
+                            dataContent = reader.ReadToEnd();
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    ChangeLoadingStatus_Copywriting("3", "0");
+                    return;
+                }
+
+                ChangeLoadingStatus_Copywriting("3", "0");
+                ChangeResultShowStatus_Copywriting("3", "1");
+                this.improtCopywritingOfText_text.Text = String.Join(Environment.NewLine, dataContent);
+            }
+        }
+        private void UseCopywritingForText(object sender, RoutedEventArgs e)
+        {
+            return;
+        }
+
+        private void ChangeLoadingStatus_Copywriting(string type, string status)
+        {
+            if (type == "1")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfLink.IsEnabled = false;
+                    this.improtCopywritingOfLink_loading.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfLink.IsEnabled = true;
+                    this.improtCopywritingOfLink_loading.Visibility = Visibility.Collapsed;
+                }
+            }
+
+            if (type == "2")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfMedio.IsEnabled = false;
+                    this.improtCopywritingOfMedio_loading.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfMedio.IsEnabled = true;
+                    this.improtCopywritingOfMedio_loading.Visibility = Visibility.Collapsed;
+                }
+            }
+
+            if (type == "3")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfText.IsEnabled = false;
+                    this.improtCopywritingOfText_loading.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfText.IsEnabled = true;
+                    this.improtCopywritingOfText_loading.Visibility = Visibility.Collapsed;
+                }
+            }
+        }
+
+        private void ChangeResultShowStatus_Copywriting(string type, string status)
+        {
+            if (type == "1")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfLink_result.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfLink_result.Visibility = Visibility.Collapsed;
+                }
+            }
+
+            if (type == "2")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfMedio_result.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfMedio_result.Visibility = Visibility.Collapsed;
+                }
+            }
+
+            if (type == "3")
+            {
+                if (status == "1")
+                {
+                    this.improtCopywritingOfText_result.Visibility = Visibility.Visible;
+                }
+                if (status == "0")
+                {
+                    this.improtCopywritingOfText_result.Visibility = Visibility.Collapsed;
+                }
+            }
+        }
+
+        public string getTaskId(string url)
+        {
+            if (url == "" || url == null)
+            {
+                return "";
+            }
+            // 实例化一个认证对象，入参需要传入腾讯云账户 SecretId 和 SecretKey
+            Credential cred = new Credential
+            {
+                SecretId = APP.TxRecordID,
+                SecretKey = APP.TxRecordKey
+            };
+
+            /* 实例化一个client选项，可选的，没有特殊需求可以跳过 */
+            ClientProfile clientProfile = new ClientProfile();
+            /* SDK默认用TC3-HMAC-SHA256进行签名，非必要请不要修改这个字段 */
+            HttpProfile httpProfile = new HttpProfile();
+            httpProfile.Endpoint = ("asr.tencentcloudapi.com");
+            clientProfile.HttpProfile = httpProfile;
+            /* 实例化要请求产品的client对象,clientProfile是可选的 */
+            AsrClient client = new AsrClient(cred, "", clientProfile);
+            CreateRecTaskRequest req = new CreateRecTaskRequest
+            {
+                EngineModelType = "16k_zh",
+                ChannelNum = 1,
+                SpeakerDiarization = 0,
+                SpeakerNumber = 0,
+                ResTextFormat = 0,
+                SourceType = 0,
+                Url = url
+            };
+            CreateRecTaskResponse resp = client.CreateRecTaskSync(req);
+            string result = AbstractModel.ToJsonString(resp);
+            // 由于AbstractModel.ToJsonString(resp) 返回 string类型
+            // 所以将其反序列化将其转为JsonObject类型
+            JObject jObject = (JObject)JsonConvert.DeserializeObject(result);
+            return jObject["Data"]["TaskId"].ToString();
+        }
+
+        public void DescribeTaskStatus(string taskId, string type)
+        {
+            TencentCloud.Common.Credential cred = new TencentCloud.Common.Credential
+            {
+                SecretId = APP.TxRecordID,
+                SecretKey = APP.TxRecordKey
+            };
+
+            /* 实例化一个client选项，可选的，没有特殊需求可以跳过 */
+            ClientProfile clientProfile = new ClientProfile();
+            /* SDK默认用TC3-HMAC-SHA256进行签名，非必要请不要修改这个字段 */
+            HttpProfile httpProfile = new HttpProfile();
+            httpProfile.Endpoint = ("asr.tencentcloudapi.com");
+            clientProfile.HttpProfile = httpProfile;
+            /* 实例化要请求产品的client对象,clientProfile是可选的 */
+            AsrClient client = new AsrClient(cred, "", clientProfile); // 使用轮询查询任务状态
+            DescribeTaskStatusRequest req = new DescribeTaskStatusRequest
+            {
+                TaskId = (ulong)Convert.ToInt64(taskId)
+            };
+
+            DispatcherTimer timer = new DispatcherTimer();
+            timer.Interval = TimeSpan.FromMilliseconds(1000);
+            timer.Tick += (s, e) =>
+            {
+
+                DescribeTaskStatusResponse response = client.DescribeTaskStatusSync(req);
+
+                string currentResult = AbstractModel.ToJsonString(response);
+                // 由于AbstractModel.ToJsonString(response) 返回 string类型
+                // 所以将其反序列化将其转为JsonObject类型
+                JObject jOb = (JObject)JsonConvert.DeserializeObject(currentResult);
+                try
+                {
+                    if (jOb["Data"]["Status"].ToString() == "2")
+                    {
+                        string DescribeResultValue = jOb["Data"]["Result"].ToString();
+                        var cleanValue = Regex.Replace(DescribeResultValue, @"\[[^\]]+\]", "");//   [1:0.680,1:1.200]
+                        string nowTime = DateTime.Now.ToString("d");//获取当前时间
+                        string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
+                        if (extractCount == null || extractCount == "")
+                        {
+                            UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                            PaintNumText.Text = "今天剩余提取次数：19次";
+                        }
+                        else
+                        {
+                            string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
+                            if (extractArr[0] != nowTime)// 新的一天
+                            {
+                                UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                                PaintNumText.Text = "今天剩余提取次数：19次";
+                            }
+                            else if (extractArr[0] == nowTime)// 当天
+                            {
+                                if (UserInfo.GetSettingString("userid").ToString() != extractArr[2])
+                                {
+                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                                    PaintNumText.Text = "今天剩余提取次数：19次";
+                                }
+                                else
+                                {
+                                    string newNum = (Convert.ToInt32(UserInfo.GetSettingString("extractCount").Split('|')[1]) + 1) + "";
+                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|" + newNum + "|" + UserInfo.GetSettingString("userid").ToString());
+                                    PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(newNum)) + "次";
+                                }
+                            }
+                        }
+
+                        if ("1" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("1", "0");
+                            ChangeResultShowStatus_Copywriting("1", "1");
+                            this.improtCopywritingOfLink_text.Text = cleanValue;
+                        }
+                        if ("2" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("2", "0");
+                            ChangeResultShowStatus_Copywriting("2", "1");
+                            this.improtCopywritingOfMedio_text.Text = cleanValue;
+                        }
+                        if ("3" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("3", "0");
+                            ChangeResultShowStatus_Copywriting("3", "1");
+                            this.improtCopywritingOfText_text.Text = cleanValue;
+                        }
+                        timer.Stop();
+                    }
+                    else if (jOb["Data"]["Status"].ToString() == "3")
+                    {
+                        MessageBox.Show("解析失败", "");
+                        if ("1" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("1", "0");
+                        }
+                        if ("2" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("2", "0");
+                        }
+                        if ("3" == type)
+                        {
+                            ChangeLoadingStatus_Copywriting("3", "0");
+                        }
+                        timer.Stop();
+                    }
+                }
+                catch
+                {
+                    timer.Stop();
+                }
+
+
+            };
+
+            timer.Start();
+        }
+
+        private void improtCopywritingOfLink_copy(object sender, RoutedEventArgs e)
+        {
+            Clipboard.SetText(this.improtCopywritingOfLink_text.Text);
+        }
+
+        private void improtCopywritingOfMedio_copy(object sender, RoutedEventArgs e)
+        {
+            Clipboard.SetText(this.improtCopywritingOfMedio_text.Text);
+        }
+
+        private void improtCopywritingOfText_copy(object sender, RoutedEventArgs e)
+        {
+            Clipboard.SetText(this.improtCopywritingOfText_text.Text);
+        }
+        private Boolean CheckLoginAndVip()
+        {
+            if (UserInfo.GetSettingString("userid") == null || "" == UserInfo.GetSettingString("userid"))
+            {
+                _mainWindow.ShowLoginPopup(null, null);
+                return false;
+            }
+            if (UserInfo.GetSettingString("vipStatus") != "1" && UserInfo.GetSettingString("isinsvip") != "1")
+            {
+                if (MessageBox.Show("开通会员使用此功能", "提示", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+                {
+                    _mainWindow.ShowVipPopup(null, null);
+                    return false;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private void CloseCopywritingPopup(object sender, RoutedEventArgs e)
+        {
+            _mainWindow.CloseCopywriting();
+        }
+
+        //选择按钮被点击时
+        private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            string uid = UserInfo.GetSettingString("userid").ToString();
+            //选项被切换时
+            string selectedItem = (control.SelectedItem as TabItem).Header.ToString();
+            if (selectedItem == "短视频链接")
+            {
+                tip1.Visibility = Visibility.Visible;
+                tip2.Visibility = Visibility.Collapsed;
+                if (uid == null || uid == "")
+                {
+                    PaintNumText.Visibility = Visibility.Collapsed;
+                    PaintNumText2.Visibility = Visibility.Collapsed;
+                    PaintNumText3.Visibility = Visibility.Collapsed;
+                    PaintNumText4.Visibility = Visibility.Visible;
+                }
+                else
+                {
+                    if (UserInfo.GetSettingString("vipStatus") == "1" || UserInfo.GetSettingString("isinsvip") == "1")
+                    {
+                        PaintNumText.Visibility = Visibility.Visible;
+                        PaintNumText2.Visibility = Visibility.Visible;
+                        PaintNumText3.Visibility = Visibility.Collapsed;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        PaintNumText.Visibility = Visibility.Collapsed;
+                        PaintNumText2.Visibility = Visibility.Collapsed;
+                        PaintNumText3.Visibility = Visibility.Visible;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                }
+            }
+            else if (selectedItem == "本地音视频")
+            {
+                tip1.Visibility = Visibility.Collapsed;
+                tip2.Visibility = Visibility.Visible;
+                if (uid == null || uid == "")
+                {
+                    PaintNumText.Visibility = Visibility.Collapsed;
+                    PaintNumText2.Visibility = Visibility.Collapsed;
+                    PaintNumText3.Visibility = Visibility.Collapsed;
+                    PaintNumText4.Visibility = Visibility.Visible;
+                }
+                else
+                {
+                    if (UserInfo.GetSettingString("vipStatus") == "1" || UserInfo.GetSettingString("isinsvip") == "1")
+                    {
+                        PaintNumText.Visibility = Visibility.Visible;
+                        PaintNumText2.Visibility = Visibility.Visible;
+                        PaintNumText3.Visibility = Visibility.Collapsed;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        PaintNumText.Visibility = Visibility.Collapsed;
+                        PaintNumText2.Visibility = Visibility.Collapsed;
+                        PaintNumText3.Visibility = Visibility.Visible;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                }
+            }
+            else
+            {
+                tip1.Visibility = Visibility.Collapsed;
+                tip2.Visibility = Visibility.Collapsed;
+                if (uid == null || uid == "")
+                {
+                    PaintNumText.Visibility = Visibility.Collapsed;
+                    PaintNumText2.Visibility = Visibility.Collapsed;
+                    PaintNumText3.Visibility = Visibility.Collapsed;
+                    PaintNumText4.Visibility = Visibility.Visible;
+                }
+                else
+                {
+                    if (UserInfo.GetSettingString("vipStatus") == "1" || UserInfo.GetSettingString("isinsvip") == "1")
+                    {
+                        PaintNumText.Visibility = Visibility.Collapsed;
+                        PaintNumText2.Visibility = Visibility.Collapsed;
+                        PaintNumText3.Visibility = Visibility.Collapsed;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        PaintNumText.Visibility = Visibility.Collapsed;
+                        PaintNumText2.Visibility = Visibility.Collapsed;
+                        PaintNumText3.Visibility = Visibility.Visible;
+                        PaintNumText4.Visibility = Visibility.Collapsed;
+                    }
+                }
+            }
+        }
+        // 改变会员时调用
+        public void ChangeStatus()
+        {
+            string uid = UserInfo.GetSettingString("userid");
+            string vipStatus = UserInfo.GetSettingString("vipStatus");
+            string isinsvip = UserInfo.GetSettingString("isinsvip");
+            if (uid == "" || uid == null)
+            {
+                PaintNumText.Visibility = Visibility.Collapsed;
+                PaintNumText2.Visibility = Visibility.Collapsed;
+                PaintNumText3.Visibility = Visibility.Collapsed;
+                PaintNumText4.Visibility = Visibility.Visible;
+            }
+            else
+            {
+                if (UserInfo.GetSettingString("vipStatus") == "1" || UserInfo.GetSettingString("isinsvip") == "1")
+                {
+                    PaintNumText.Visibility = Visibility.Visible;
+                    PaintNumText2.Visibility = Visibility.Visible;
+                    PaintNumText3.Visibility = Visibility.Collapsed;
+                    PaintNumText4.Visibility = Visibility.Collapsed;
+                    //显示今日剩余提取次数；
+                    string nowTime = DateTime.Now.ToString("d");//获取当前时间
+                    string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
+                    if (extractCount == null || extractCount == "")
+                    {
+                        return;
+                    }
+                    string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
+                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid").ToString())
+                    {
+                        PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(extractArr[1])) + "次";
+                    }
+                }
+                else
+                {
+                    PaintNumText.Visibility = Visibility.Collapsed;
+                    PaintNumText2.Visibility = Visibility.Collapsed;
+                    PaintNumText3.Visibility = Visibility.Visible;
+                    PaintNumText4.Visibility = Visibility.Collapsed;
+                }
+            }
+        }
+    }
+}
