@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Threading;
 using System.Windows.Documents;
 using System.Windows.Controls;
-using synonia.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Newtonsoft.Json.Linq;
@@ -15,14 +14,10 @@ using synonia.Common;
 using synonia.Views;
 using synonia.Utils;
 using synonia.UserComponent;
-using synonia.Exam;
-using synonia.Manager.Role;
 using synonia.Common.Context;
-using synonia.Manager.Searcher;
 using synonia.Common.Utils;
 using synonia.UserComponent.ToolsComponent;
 using synonia.Api;
-using synonia.Core;
 
 namespace synonia
 {
@@ -80,7 +75,6 @@ namespace synonia
         {            
             InitializeComponent();
             Instance = this;
-            GetControl();
             this.DataContext = new CommonViewModel();
             this.Loaded += MainWindow_Loaded;
             adornerDubbingAnchor = new OverlayAdorner(root, new DubbingAnchor());
@@ -127,7 +121,7 @@ namespace synonia
             //反馈悬浮弹窗
             adornerReport = new OverlayAdorner(root, new ReportPopup());
             adornerSet = new OverlayAdorner(root, new SetView());
-            adornerPolyphonicWord_All = new OverlayAdorner(root, new PolyphonicWord_All());
+            adornerPolyphonicWord_All = new OverlayAdorner(root, polyphonicWord_All);
             // This replaces the copywriting overlay made in the constructor with one that wraps
             // the shared copywriting field.
             adornerCopywriting = new OverlayAdorner(root, copywriting);
@@ -139,8 +133,8 @@ namespace synonia
         }
 
         /// <summary>
-        /// Runs from the constructor and again from Loaded. Each run deletes a leftover synonia.old
-        /// file and then reads the gray-control settings from the server.
+        /// Runs once, from Loaded. It deletes a leftover synonia.old file and then reads the
+        /// gray-control settings from the server.
         /// </summary>
         async void GetControl()
         {
@@ -376,7 +370,7 @@ namespace synonia
         //客户端点击多个页面按钮，是否登陆状态还是未登录状态
         public void ChangeLoginStatus()
         {
-            string isLogin = UserInfo.GetSettingString("userId");
+            string isLogin = UserInfo.GetSettingString("userid");
             if (isLogin != null && isLogin != "")
             {
                 // These strings are not labels. In the XAML, Content drives the login button's
@@ -668,6 +662,11 @@ namespace synonia
             // the new content.
             workSpace.text.Text = t;
             workSpace.Text_TextChanged(null, null);
+        }
+
+        private void ShowSetPopup1(object sender, RoutedEventArgs e)
+        {
+            ShowSetPopup();
         }
 
         private void ShowUserInfo1(object sender, RoutedEventArgs e)

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace synonia
+{
+    public partial class App : Application
+    {
+    }
+}

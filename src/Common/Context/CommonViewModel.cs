@@ -1,0 +1,7 @@
+namespace synonia.Common.Context
+{
+    //主窗口的DataContext
+    public class CommonViewModel : ViewModelBase
+    {
+    }
+}
