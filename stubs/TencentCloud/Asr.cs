@@ -36,7 +36,7 @@ namespace TencentCloud.Asr.V20190614
         {
             RecTaskData data = new RecTaskData { TaskId = request.TaskId, Status = 3 };
             Task<string> task;
-            if (tasks.TryGetValue(request.TaskId, out task) && !task.IsFaulted)
+            if (tasks.TryGetValue(request.TaskId, out task) && !task.IsFaulted && !task.IsCanceled)
             {
                 data.Status = task.IsCompleted ? 2 : 1;
                 data.Result = task.IsCompleted ? task.Result : null;
