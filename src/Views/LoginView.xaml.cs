@@ -47,7 +47,8 @@ namespace synonia.Views
             {
                 return;
             }
-            foreach (string key in new[] { "userid", "userName", "telephone", "vipStatus", "isinsvip", "vipendtime", "svipendtime" })
+            foreach (string key in new[] { "userid", "vipendtime", "vipStatus", "svipendtime", "isinsvip", "upsvipmonths", "viptextnum", "freetextnum",
+                "viptextsize", "freetextsize", "userImage", "userName", "localUserImage", "telephone" })
             {
                 UserInfo.UpdateSettingString(key, loginStatus["data"][key]?.ToString() ?? "");
             }

@@ -1,7 +1,10 @@
 // Stand-in for the app's remote services, on the paths of APP's addresses: version control,
 // short-video link parsing, the QR sign-in (a plain stand-in of the sign-in service: a GET of
 // the printed scan address stands for the phone's scan), the ad event, and an object store and
-// file host for everything else. Options: --urls, --version, --notes, --files. See the README.
+// file host for everything else. A PUT of an object with no .txt beside its key gets a copy of
+// the transcript (.txt) of a hosted file with the very same bytes, if there is one: so the app's
+// upload of a local file under a fresh key finds the transcript put beside that file in the
+// files folder. Options: --urls, --version, --notes, --files. See the README.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -77,6 +80,19 @@ public static class Server
             using (FileStream stream = File.Create(file))
             {
                 await request.Body.CopyToAsync(stream);
+            }
+            // An upload made under a fresh key takes the transcript of a hosted file with the same bytes.
+            string transcript = Path.ChangeExtension(file, ".txt");
+            if (!File.Exists(transcript))
+            {
+                byte[] bytes = File.ReadAllBytes(file);
+                string? same = Directory.EnumerateFiles(files, "*", SearchOption.AllDirectories).FirstOrDefault(other =>
+                    Path.ChangeExtension(other, ".txt") != other && File.Exists(Path.ChangeExtension(other, ".txt"))
+                    && new FileInfo(other).Length == bytes.Length && File.ReadAllBytes(other).AsSpan().SequenceEqual(bytes));
+                if (same != null)
+                {
+                    File.Copy(Path.ChangeExtension(same, ".txt"), transcript);
+                }
             }
             return Results.Ok();
         });
