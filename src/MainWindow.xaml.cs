@@ -170,11 +170,11 @@ namespace synonia
                 string newVersionExeUrl = newversioncode.Split('|')[0];
                 string versionContent = newversioncode.Split('|')[1];
 
-                // Versions are compared as digit strings with the dots removed: "1.2.3" gives 123,
-                // so a server "1.2.4" gives 124 and shows the mandatory update overlay. int.Parse
-                // throws if anything but digits and dots is left.
-                int newVersionCode = int.Parse(newVersionExeUrl.Replace(".", ""));
-                int oldVersionCode = int.Parse("1.2.3".Replace(".", ""));
+                // Versions are compared part by part, so a server "1.2.4" or "2.0" is newer than
+                // "1.2.3" and shows the mandatory update overlay. Version throws unless the text is
+                // two to four dot-separated numbers.
+                Version newVersionCode = new Version(newVersionExeUrl);
+                Version oldVersionCode = new Version("1.2.3");
                 if (oldVersionCode < newVersionCode)
                 {
                     ShowUpdate_Mandatory();
@@ -317,7 +317,7 @@ namespace synonia
             //检查窗体，如果已经存在就删除
             if (null != adornerLogin)
             {
-                adornerLayer.Remove(adornerLogin);
+                CloseLogin();
             }
 
             // Same remove-then-add as the login popup. Any open login overlay is taken down so the
@@ -340,7 +340,7 @@ namespace synonia
         {
             if (null != adornerLogin)
             {
-                adornerLayer.Remove(adornerLogin);
+                CloseLogin();
             }
 
             adornerLayer.Remove(adornerVip);
@@ -353,7 +353,7 @@ namespace synonia
         {
             if (null != adornerLogin)
             {
-                adornerLayer.Remove(adornerLogin);
+                CloseLogin();
             }
 
             adornerLayer.Remove(adornerVip);
@@ -506,6 +506,8 @@ namespace synonia
         //显示弹窗强制用户更新操作
         public void ShowUpdate_Mandatory()
         {
+            // Removing first keeps a single copy when the settings screen's check shows it again.
+            adornerLayer.Remove(adornerUpdateMandatory);
             adornerLayer.Add(adornerUpdateMandatory);
         }
         //关闭弹窗强制用户更新操作

@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -132,7 +133,15 @@ namespace synonia.UserComponent
                 return;
             }
             //step 3:根据视频地址获取文案
-            string taskId = getTaskId(documentUrl);
+            string taskId = "";
+            try
+            {
+                taskId = await Task.Run(() => getTaskId(documentUrl));
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("解析失败");
+            }
             if (taskId != null && taskId != "")
             {
                 DescribeTaskStatus(taskId, "1");
@@ -170,7 +179,7 @@ namespace synonia.UserComponent
             };
             dialog.RestoreDirectory = true;
             dialog.Multiselect = true;
-            dialog.Filter = "音视频文件|*.mp3;*.mp4;*.mav;*.acc;*.ops";
+            dialog.Filter = "音视频文件|*.mp3;*.mp4;*.wav;*.aac;*.ops";
             if (dialog.ShowDialog().GetValueOrDefault())
             {
                 //step 2:请求流程
@@ -193,9 +202,17 @@ namespace synonia.UserComponent
                 string videoName = path.Substring(path.LastIndexOf("\\") + 1).Split('.')[0];
                 DateTime nowDate = DateTime.Now;
                 string fileName = "web2/music/" + nowDate.Year + "/" + nowDate.Month + "/" + nowDate.Day + "/" + APP.UserId + ((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString() + ".mp3";
-                Uri uri = AliyunOssUtil.upload(fileName, path);
-                string taskId = getTaskId(uri.ToString());
-                DescribeTaskStatus(taskId, "2");
+                try
+                {
+                    Uri uri = await Task.Run(() => AliyunOssUtil.upload(fileName, path));
+                    string taskId = await Task.Run(() => getTaskId(uri.ToString()));
+                    DescribeTaskStatus(taskId, "2");
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("解析失败", "");
+                    ChangeLoadingStatus_Copywriting("2", "0");
+                }
             }
         }
 
@@ -221,7 +238,7 @@ namespace synonia.UserComponent
             {
                 ChangeLoadingStatus_Copywriting("3", "1");
                 string path = dialog.FileName;
-                string pathType = path.Substring(path.LastIndexOf("\\") + 1).Split('.')[1];
+                string pathType = path.Substring(path.LastIndexOf("\\") + 1).Split('.').Last();
                 string dataContent = "";
                 try
                 {
@@ -239,6 +256,7 @@ namespace synonia.UserComponent
                 }
                 catch (Exception)
                 {
+                    MessageBox.Show("解析失败", "");
                     ChangeLoadingStatus_Copywriting("3", "0");
                     return;
                 }
@@ -399,17 +417,18 @@ namespace synonia.UserComponent
 
             DispatcherTimer timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromMilliseconds(1000);
-            timer.Tick += (s, e) =>
+            timer.Tick += async (s, e) =>
             {
-
-                DescribeTaskStatusResponse response = client.DescribeTaskStatusSync(req);
-
-                string currentResult = AbstractModel.ToJsonString(response);
-                // 由于AbstractModel.ToJsonString(response) 返回 string类型
-                // 所以将其反序列化将其转为JsonObject类型
-                JObject jOb = (JObject)JsonConvert.DeserializeObject(currentResult);
+                // 查询期间停止计时，同一任务不并发查询；仍在识别时再开始
+                timer.Stop();
                 try
                 {
+                    DescribeTaskStatusResponse response = await Task.Run(() => client.DescribeTaskStatusSync(req));
+
+                    string currentResult = AbstractModel.ToJsonString(response);
+                    // 由于AbstractModel.ToJsonString(response) 返回 string类型
+                    // 所以将其反序列化将其转为JsonObject类型
+                    JObject jOb = (JObject)JsonConvert.DeserializeObject(currentResult);
                     if (jOb["Data"]["Status"].ToString() == "2")
                     {
                         string DescribeResultValue = jOb["Data"]["Result"].ToString();
@@ -482,9 +501,15 @@ namespace synonia.UserComponent
                         }
                         timer.Stop();
                     }
+                    else
+                    {
+                        timer.Start();
+                    }
                 }
                 catch
                 {
+                    MessageBox.Show("解析失败", "");
+                    ChangeLoadingStatus_Copywriting(type, "0");
                     timer.Stop();
                 }
 

@@ -120,6 +120,7 @@ namespace synonia.UserComponent
                 // included.
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
                     BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
+                BrushColor.Dispose();
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.pauseColor.Background = myBrush;
                 UserInfo.UpdateSettingString("PauseColor", myBrush.ToString());
@@ -135,6 +136,7 @@ namespace synonia.UserComponent
                 System.Drawing.SolidBrush BrushColor = new System.Drawing.SolidBrush(colorDialog.Color);
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
                     BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
+                BrushColor.Dispose();
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.polyphoneColor.Background = myBrush;
                 UserInfo.UpdateSettingString("PolyphoneColor", myBrush.ToString());
@@ -150,6 +152,7 @@ namespace synonia.UserComponent
                 System.Drawing.SolidBrush BrushColor = new System.Drawing.SolidBrush(colorDialog.Color);
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
                     BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
+                BrushColor.Dispose();
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.readAloudColor.Background = myBrush;
                 UserInfo.UpdateSettingString("ReadAloudColor", myBrush.ToString());
@@ -184,12 +187,12 @@ namespace synonia.UserComponent
                 // below. A value without '|' throws on the next line.
                 String newVer = resVer.Split('|')[0];
                 String ver = resVer.Split('|')[1];
-                // Dots are removed and the remaining digits are parsed as one number. For example,
-                // "1.2.3" becomes 123 and "1.3.0" becomes 130. A larger server number opens the
-                // mandatory update; otherwise the user is told this is the latest version.
-                int newInt = int.Parse(newVer.Replace(".", ""));
-                int selfInt = int.Parse("1.2.3".Replace(".", ""));
-                if (selfInt < newInt)
+                // The versions are compared part by part, so "1.3" and "2.0" are newer than
+                // "1.2.3". A newer server version opens the mandatory update; otherwise the user is
+                // told this is the latest version.
+                Version newVersion = new Version(newVer);
+                Version selfVersion = new Version("1.2.3");
+                if (selfVersion < newVersion)
                 {
                     this._mainWindow.ShowUpdate_Mandatory();
                 }
