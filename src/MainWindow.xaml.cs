@@ -174,7 +174,7 @@ namespace synonia
                 // "1.2.3" and shows the mandatory update overlay. Version throws unless the text is
                 // two to four dot-separated numbers.
                 Version newVersionCode = new Version(newVersionExeUrl);
-                Version oldVersionCode = new Version("1.2.3");
+                Version oldVersionCode = new Version(APP.CurrentVersion);
                 if (oldVersionCode < newVersionCode)
                 {
                     ShowUpdate_Mandatory();

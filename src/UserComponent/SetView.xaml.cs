@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using synonia.Api;
+using synonia.Common;
 using synonia.Utils;
 using System;
 using System.Diagnostics;
@@ -23,8 +24,8 @@ namespace synonia.UserComponent
             InitializeComponent();
             // Saved settings are applied on Loaded rather than here.
             this.Loaded += SetView_Loaded;
-            this.currentVersion.Text = "1.2.3";
-            this.softName.Text = "配音神器";
+            this.currentVersion.Text = APP.CurrentVersion;
+            this.softName.Text = APP.AppName;
             this.webSite.Text = "https://www.voicetool.example/";
         }
         private void SetView_Loaded(object sender, RoutedEventArgs e)
@@ -191,7 +192,7 @@ namespace synonia.UserComponent
                 // "1.2.3". A newer server version opens the mandatory update; otherwise the user is
                 // told this is the latest version.
                 Version newVersion = new Version(newVer);
-                Version selfVersion = new Version("1.2.3");
+                Version selfVersion = new Version(APP.CurrentVersion);
                 if (selfVersion < newVersion)
                 {
                     this._mainWindow.ShowUpdate_Mandatory();
