@@ -138,42 +138,42 @@ namespace synonia
         /// </summary>
         async void GetControl()
         {
-            var newProgramPath = Path.Combine(Directory.GetCurrentDirectory(), "synonia.old");
+            var oldProgramPath = Path.Combine(Directory.GetCurrentDirectory(), "synonia.old");
 
-            if (File.Exists(newProgramPath))
+            if (File.Exists(oldProgramPath))
             {
                 try
                 {
-                    File.Delete(newProgramPath);
+                    File.Delete(oldProgramPath);
                 }
                 catch (Exception ex)
                 {
                     // A failed delete is only logged, so startup goes on.
-                    synonia.Utils.Log.log("删除" + newProgramPath + "失败!");
+                    synonia.Utils.Log.log("删除" + oldProgramPath + "失败!");
                 }
             }
 
-            JObject javaResut = await RequestApi.GrayControl(null);
+            JObject controlResult = await RequestApi.GrayControl(null);
             // The fields below are read only when status is "0".
-            if (javaResut["status"].ToString().Equals("0"))
+            if (controlResult["status"].ToString().Equals("0"))
             {
                 //朗读者引导版本
-                string AnchorDetailVersion = javaResut["AnchorDetailVersion"].ToString();
+                string AnchorDetailVersion = controlResult["AnchorDetailVersion"].ToString();
                 UserInfo.UpdateSettingString("LineAnchorDetailVersion", AnchorDetailVersion);
             }
 
-            if (javaResut["status"].ToString().Equals("0"))
+            if (controlResult["status"].ToString().Equals("0"))
             {
                 //强制更新版本判断
-                string newversioncode = javaResut["newversioncode"].ToString();
+                string newversioncode = controlResult["newversioncode"].ToString();
                 // newversioncode must hold "version|content". Without a '|', index 1 throws.
-                string newVersionExeUrl = newversioncode.Split('|')[0];
+                string newVersion = newversioncode.Split('|')[0];
                 string versionContent = newversioncode.Split('|')[1];
 
                 // Versions are compared part by part, so a server "1.2.4" or "2.0" is newer than
                 // "1.2.3" and shows the mandatory update overlay. Version throws unless the text is
                 // two to four dot-separated numbers.
-                Version newVersionCode = new Version(newVersionExeUrl);
+                Version newVersionCode = new Version(newVersion);
                 Version oldVersionCode = new Version(APP.CurrentVersion);
                 if (oldVersionCode < newVersionCode)
                 {
@@ -190,10 +190,10 @@ namespace synonia
         {
             // Runs before any menu switch: both audio players are disposed and the works and
             // cut-audio pages are reset.
-            NAudioPlayerUtil.Instance.DisPose();
-            NAudioBgmPlayerUtil.Instance.DisPose();
+            NAudioPlayerUtil.Instance.Dispose();
+            NAudioBgmPlayerUtil.Instance.Dispose();
             works.GoBack(null, null);
-            cutAudio.Playing(null, null);
+            cutAudio.StopPlaying(null, null);
 
             // The menu number comes from the button's image path. For "Images/menu-17.png" the
             // ".png" becomes "|" and everything after it is dropped, giving "Images/menu-17"; the
@@ -259,7 +259,7 @@ namespace synonia
                     break;
                 case "17"://=============作品点击
                     frame.NavigationService.Navigate(works);
-                    works.SelecteWorks();
+                    works.SelectWorks();
                     break;
                     
                 
@@ -275,12 +275,12 @@ namespace synonia
             frame.NavigationService.Navigate(workSpace);
         }
         //作品
-        public void checkedMenu_4()
+        public void checkedMenu_17()
         {
             // Opens the works page (menu 17) with the list shown and the edit view hidden.
             Menu17.IsChecked = true;
             frame.NavigationService.Navigate(works);
-            works.SelecteWorks();
+            works.SelectWorks();
             works.showEditWorks.Visibility = Visibility.Hidden;
             works.showWorks.Visibility = Visibility.Visible;
         }
@@ -658,7 +658,7 @@ namespace synonia
             adornerLayer.Remove(adornerPolyphonicWord_All);
         }
         //替换文本框内容
-        public void RepalceAllPolyphonicWord(string t)
+        public void ReplaceAllPolyphonicWord(string t)
         {
             // After replacing the text, the workspace's text-changed handler is run directly on
             // the new content.

@@ -8,14 +8,14 @@ namespace synonia.Common
         public event EventHandler CanExecuteChanged;
 
         /// <summary>
-        /// With no DoCanExcute set this returns false, so bound controls stay disabled.
+        /// With no DoCanExecute set this returns false, so bound controls stay disabled.
         /// </summary>
-        public bool CanExecute(object parameter) => this.DoCanExcute?.Invoke(parameter) ?? false;
+        public bool CanExecute(object parameter) => this.DoCanExecute?.Invoke(parameter) ?? false;
 
-        public void Execute(object parameter) => this.DoExcute?.Invoke(parameter);
+        public void Execute(object parameter) => this.DoExecute?.Invoke(parameter);
 
-        public Action<object> DoExcute { get; set; }
+        public Action<object> DoExecute { get; set; }
 
-        public Func<object, bool> DoCanExcute { get; set; }
+        public Func<object, bool> DoCanExecute { get; set; }
     }
 }

@@ -10,14 +10,14 @@ namespace synonia.Utils
 
         public void Play(string path)
         {
-            DisPose();
+            Dispose();
             _reader = new MediaFoundationReader(path);
             _device = new WaveOutEvent();
             _device.Init(_reader);
             _device.Play();
         }
 
-        public void DisPose()
+        public void Dispose()
         {
             _device?.Stop();
             _device?.Dispose();

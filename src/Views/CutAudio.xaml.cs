@@ -29,9 +29,9 @@ namespace synonia.Views
         }
 
         //停止播放
-        public void Playing(object sender, RoutedEventArgs e)
+        public void StopPlaying(object sender, RoutedEventArgs e)
         {
-            NAudioPlayerUtil.Instance.DisPose();
+            NAudioPlayerUtil.Instance.Dispose();
         }
     }
 }

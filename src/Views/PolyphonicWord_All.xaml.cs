@@ -21,9 +21,9 @@ namespace synonia.Views
         }
 
         //替换工作区文本并关闭
-        private void RepalceAllPolyphonicWord(object sender, RoutedEventArgs e)
+        private void ReplaceAllPolyphonicWord(object sender, RoutedEventArgs e)
         {
-            this._mainWindow.RepalceAllPolyphonicWord(polyphonicText.Text);
+            this._mainWindow.ReplaceAllPolyphonicWord(polyphonicText.Text);
             this._mainWindow.ClosePolyphonicCharacterView(null, null);
         }
 

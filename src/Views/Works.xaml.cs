@@ -17,7 +17,7 @@ namespace synonia.Views
         }
 
         //作品列表：设置目录下works文件夹中的音频
-        public void SelecteWorks()
+        public void SelectWorks()
         {
             string worksFolder = Path.Combine(UserInfo.Folder, "works");
             worksList.ItemsSource = Directory.Exists(worksFolder) ? Directory.GetFiles(worksFolder).Select(Path.GetFileName).ToList() : null;
