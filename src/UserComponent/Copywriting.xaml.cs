@@ -82,13 +82,13 @@ namespace synonia.UserComponent
             }
         }
 
-        private async void ImprotCopywritingForLink(object sender, RoutedEventArgs e)
+        private async void ImportCopywritingForLink(object sender, RoutedEventArgs e)
         {
             if (CheckLoginAndVip() == false)
             {
                 return;
             }
-            if (this.improtCopywritingOfLink_import.Text.Length == 0)
+            if (this.importCopywritingOfLink_import.Text.Length == 0)
             {
                 MessageBox.Show("输入为空");
                 return;
@@ -110,7 +110,7 @@ namespace synonia.UserComponent
             ChangeLoadingStatus_Copywriting("1", "1");
             JObject jo = await RequestApi.VideoParse(new JObject()
             {
-                { "url",this.improtCopywritingOfLink_import.Text }
+                { "url",this.importCopywritingOfLink_import.Text }
             });
             string documentUrl = "";
             if (jo.Property("code") != null)
@@ -155,7 +155,7 @@ namespace synonia.UserComponent
         {
             return;
         }
-        private async void ChooseImprotCopywritingOfMedio(object sender, MouseButtonEventArgs e)
+        private async void ChooseImportCopywritingOfMedia(object sender, MouseButtonEventArgs e)
         {
             if (CheckLoginAndVip() == false)
             {
@@ -216,12 +216,12 @@ namespace synonia.UserComponent
             }
         }
 
-        private void UseCopywritingForMedio(object sender, RoutedEventArgs e)
+        private void UseCopywritingForMedia(object sender, RoutedEventArgs e)
         {
             return;
         }
 
-        private async void ChooseImprotCopywritingOfText(object sender, MouseButtonEventArgs e)
+        private async void ChooseImportCopywritingOfText(object sender, MouseButtonEventArgs e)
         {
             if (CheckLoginAndVip() == false)
             {
@@ -263,7 +263,7 @@ namespace synonia.UserComponent
 
                 ChangeLoadingStatus_Copywriting("3", "0");
                 ChangeResultShowStatus_Copywriting("3", "1");
-                this.improtCopywritingOfText_text.Text = String.Join(Environment.NewLine, dataContent);
+                this.importCopywritingOfText_text.Text = String.Join(Environment.NewLine, dataContent);
             }
         }
         private void UseCopywritingForText(object sender, RoutedEventArgs e)
@@ -277,13 +277,13 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfLink.IsEnabled = false;
-                    this.improtCopywritingOfLink_loading.Visibility = Visibility.Visible;
+                    this.importCopywritingOfLink.IsEnabled = false;
+                    this.importCopywritingOfLink_loading.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfLink.IsEnabled = true;
-                    this.improtCopywritingOfLink_loading.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfLink.IsEnabled = true;
+                    this.importCopywritingOfLink_loading.Visibility = Visibility.Collapsed;
                 }
             }
 
@@ -291,13 +291,13 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfMedio.IsEnabled = false;
-                    this.improtCopywritingOfMedio_loading.Visibility = Visibility.Visible;
+                    this.importCopywritingOfMedia.IsEnabled = false;
+                    this.importCopywritingOfMedia_loading.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfMedio.IsEnabled = true;
-                    this.improtCopywritingOfMedio_loading.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfMedia.IsEnabled = true;
+                    this.importCopywritingOfMedia_loading.Visibility = Visibility.Collapsed;
                 }
             }
 
@@ -305,13 +305,13 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfText.IsEnabled = false;
-                    this.improtCopywritingOfText_loading.Visibility = Visibility.Visible;
+                    this.importCopywritingOfText.IsEnabled = false;
+                    this.importCopywritingOfText_loading.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfText.IsEnabled = true;
-                    this.improtCopywritingOfText_loading.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfText.IsEnabled = true;
+                    this.importCopywritingOfText_loading.Visibility = Visibility.Collapsed;
                 }
             }
         }
@@ -322,11 +322,11 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfLink_result.Visibility = Visibility.Visible;
+                    this.importCopywritingOfLink_result.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfLink_result.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfLink_result.Visibility = Visibility.Collapsed;
                 }
             }
 
@@ -334,11 +334,11 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfMedio_result.Visibility = Visibility.Visible;
+                    this.importCopywritingOfMedia_result.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfMedio_result.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfMedia_result.Visibility = Visibility.Collapsed;
                 }
             }
 
@@ -346,11 +346,11 @@ namespace synonia.UserComponent
             {
                 if (status == "1")
                 {
-                    this.improtCopywritingOfText_result.Visibility = Visibility.Visible;
+                    this.importCopywritingOfText_result.Visibility = Visibility.Visible;
                 }
                 if (status == "0")
                 {
-                    this.improtCopywritingOfText_result.Visibility = Visibility.Collapsed;
+                    this.importCopywritingOfText_result.Visibility = Visibility.Collapsed;
                 }
             }
         }
@@ -468,19 +468,19 @@ namespace synonia.UserComponent
                         {
                             ChangeLoadingStatus_Copywriting("1", "0");
                             ChangeResultShowStatus_Copywriting("1", "1");
-                            this.improtCopywritingOfLink_text.Text = cleanValue;
+                            this.importCopywritingOfLink_text.Text = cleanValue;
                         }
                         if ("2" == type)
                         {
                             ChangeLoadingStatus_Copywriting("2", "0");
                             ChangeResultShowStatus_Copywriting("2", "1");
-                            this.improtCopywritingOfMedio_text.Text = cleanValue;
+                            this.importCopywritingOfMedia_text.Text = cleanValue;
                         }
                         if ("3" == type)
                         {
                             ChangeLoadingStatus_Copywriting("3", "0");
                             ChangeResultShowStatus_Copywriting("3", "1");
-                            this.improtCopywritingOfText_text.Text = cleanValue;
+                            this.importCopywritingOfText_text.Text = cleanValue;
                         }
                         timer.Stop();
                     }
@@ -519,19 +519,19 @@ namespace synonia.UserComponent
             timer.Start();
         }
 
-        private void improtCopywritingOfLink_copy(object sender, RoutedEventArgs e)
+        private void importCopywritingOfLink_copy(object sender, RoutedEventArgs e)
         {
-            Clipboard.SetText(this.improtCopywritingOfLink_text.Text);
+            Clipboard.SetText(this.importCopywritingOfLink_text.Text);
         }
 
-        private void improtCopywritingOfMedio_copy(object sender, RoutedEventArgs e)
+        private void importCopywritingOfMedia_copy(object sender, RoutedEventArgs e)
         {
-            Clipboard.SetText(this.improtCopywritingOfMedio_text.Text);
+            Clipboard.SetText(this.importCopywritingOfMedia_text.Text);
         }
 
-        private void improtCopywritingOfText_copy(object sender, RoutedEventArgs e)
+        private void importCopywritingOfText_copy(object sender, RoutedEventArgs e)
         {
-            Clipboard.SetText(this.improtCopywritingOfText_text.Text);
+            Clipboard.SetText(this.importCopywritingOfText_text.Text);
         }
         private Boolean CheckLoginAndVip()
         {
