@@ -42,8 +42,6 @@ namespace synonia.UserComponent
         private void Copywriting_Loaded(object sender, RoutedEventArgs e)
         {
             string uid = UserInfo.GetSettingString("userid");
-            string vipStatus = UserInfo.GetSettingString("vipStatus");
-            string isinsvip = UserInfo.GetSettingString("isinsvip");
             if (uid == "" || uid == null)
             {
                 PaintNumText.Visibility = Visibility.Collapsed;
@@ -67,7 +65,7 @@ namespace synonia.UserComponent
                         return;
                     }
                     string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
-                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid").ToString())
+                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid"))
                     {
                         PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(extractArr[1])) + "次";
                     }
@@ -106,7 +104,7 @@ namespace synonia.UserComponent
                 }
             }
 
-            //step 2:请求流程 开启旋转菊花 关闭文案内容输入框 获取视频地址
+            //请求流程 开启旋转菊花 关闭文案内容输入框 获取视频地址
             ChangeLoadingStatus_Copywriting("1", "1");
             JObject jo = await RequestApi.VideoParse(new JObject()
             {
@@ -132,7 +130,7 @@ namespace synonia.UserComponent
                 ChangeLoadingStatus_Copywriting("1", "0");
                 return;
             }
-            //step 3:根据视频地址获取文案
+            //根据视频地址获取文案
             string taskId = "";
             try
             {
@@ -182,7 +180,7 @@ namespace synonia.UserComponent
             dialog.Filter = "音视频文件|*.mp3;*.mp4;*.wav;*.aac;*.ops";
             if (dialog.ShowDialog().GetValueOrDefault())
             {
-                //step 2:请求流程
+                //请求流程
                 ChangeLoadingStatus_Copywriting("2", "1");
                 string path = dialog.FileName;
                 int videoSize = MediaInfo.GetMediaSize(path);
@@ -199,7 +197,6 @@ namespace synonia.UserComponent
                     MessageBox.Show("请选择时长不超过15分钟的音视频文件！", "");
                     return;
                 }
-                string videoName = path.Substring(path.LastIndexOf("\\") + 1).Split('.')[0];
                 DateTime nowDate = DateTime.Now;
                 string fileName = "web2/music/" + nowDate.Year + "/" + nowDate.Month + "/" + nowDate.Day + "/" + APP.UserId + ((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString() + ".mp3";
                 try
@@ -263,7 +260,7 @@ namespace synonia.UserComponent
 
                 ChangeLoadingStatus_Copywriting("3", "0");
                 ChangeResultShowStatus_Copywriting("3", "1");
-                this.importCopywritingOfText_text.Text = String.Join(Environment.NewLine, dataContent);
+                this.importCopywritingOfText_text.Text = dataContent;
             }
         }
         private void UseCopywritingForText(object sender, RoutedEventArgs e)
@@ -372,7 +369,7 @@ namespace synonia.UserComponent
             ClientProfile clientProfile = new ClientProfile();
             /* SDK默认用TC3-HMAC-SHA256进行签名，非必要请不要修改这个字段 */
             HttpProfile httpProfile = new HttpProfile();
-            httpProfile.Endpoint = ("asr.tencentcloudapi.com");
+            httpProfile.Endpoint = "asr.tencentcloudapi.com";
             clientProfile.HttpProfile = httpProfile;
             /* 实例化要请求产品的client对象,clientProfile是可选的 */
             AsrClient client = new AsrClient(cred, "", clientProfile);
@@ -396,7 +393,7 @@ namespace synonia.UserComponent
 
         public void DescribeTaskStatus(string taskId, string type)
         {
-            TencentCloud.Common.Credential cred = new TencentCloud.Common.Credential
+            Credential cred = new Credential
             {
                 SecretId = APP.TxRecordID,
                 SecretKey = APP.TxRecordKey
@@ -406,7 +403,7 @@ namespace synonia.UserComponent
             ClientProfile clientProfile = new ClientProfile();
             /* SDK默认用TC3-HMAC-SHA256进行签名，非必要请不要修改这个字段 */
             HttpProfile httpProfile = new HttpProfile();
-            httpProfile.Endpoint = ("asr.tencentcloudapi.com");
+            httpProfile.Endpoint = "asr.tencentcloudapi.com";
             clientProfile.HttpProfile = httpProfile;
             /* 实例化要请求产品的client对象,clientProfile是可选的 */
             AsrClient client = new AsrClient(cred, "", clientProfile); // 使用轮询查询任务状态
@@ -437,7 +434,7 @@ namespace synonia.UserComponent
                         string extractCount = UserInfo.GetSettingString("extractCount");//获取已提取次数
                         if (extractCount == null || extractCount == "")
                         {
-                            UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                            UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid"));
                             PaintNumText.Text = "今天剩余提取次数：19次";
                         }
                         else
@@ -445,20 +442,20 @@ namespace synonia.UserComponent
                             string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
                             if (extractArr[0] != nowTime)// 新的一天
                             {
-                                UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                                UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid"));
                                 PaintNumText.Text = "今天剩余提取次数：19次";
                             }
                             else if (extractArr[0] == nowTime)// 当天
                             {
-                                if (UserInfo.GetSettingString("userid").ToString() != extractArr[2])
+                                if (UserInfo.GetSettingString("userid") != extractArr[2])
                                 {
-                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid").ToString());
+                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|1" + "|" + UserInfo.GetSettingString("userid"));
                                     PaintNumText.Text = "今天剩余提取次数：19次";
                                 }
                                 else
                                 {
                                     string newNum = (Convert.ToInt32(UserInfo.GetSettingString("extractCount").Split('|')[1]) + 1) + "";
-                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|" + newNum + "|" + UserInfo.GetSettingString("userid").ToString());
+                                    UserInfo.UpdateSettingString("extractCount", DateTime.Now.ToString("d") + "|" + newNum + "|" + UserInfo.GetSettingString("userid"));
                                     PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(newNum)) + "次";
                                 }
                             }
@@ -563,7 +560,7 @@ namespace synonia.UserComponent
         //选择按钮被点击时
         private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            string uid = UserInfo.GetSettingString("userid").ToString();
+            string uid = UserInfo.GetSettingString("userid");
             //选项被切换时
             string selectedItem = (control.SelectedItem as TabItem).Header.ToString();
             if (selectedItem == "短视频链接")
@@ -658,8 +655,6 @@ namespace synonia.UserComponent
         public void ChangeStatus()
         {
             string uid = UserInfo.GetSettingString("userid");
-            string vipStatus = UserInfo.GetSettingString("vipStatus");
-            string isinsvip = UserInfo.GetSettingString("isinsvip");
             if (uid == "" || uid == null)
             {
                 PaintNumText.Visibility = Visibility.Collapsed;
@@ -683,7 +678,7 @@ namespace synonia.UserComponent
                         return;
                     }
                     string[] extractArr = extractCount.Split('|');// 2023/8/24 0:00:00|1
-                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid").ToString())
+                    if (extractArr[0] == nowTime && extractArr[2] == UserInfo.GetSettingString("userid"))
                     {
                         PaintNumText.Text = "今天剩余提取次数：" + (20 - Convert.ToInt32(extractArr[1])) + "次";
                     }
