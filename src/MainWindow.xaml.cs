@@ -146,7 +146,7 @@ namespace synonia
                 {
                     File.Delete(oldProgramPath);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // A failed delete is only logged, so startup goes on.
                     synonia.Utils.Log.log("删除" + oldProgramPath + "失败!");

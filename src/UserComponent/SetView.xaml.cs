@@ -116,12 +116,10 @@ namespace synonia.UserComponent
             // setting.
             if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.Drawing.SolidBrush BrushColor = new System.Drawing.SolidBrush(colorDialog.Color);
                 // The WinForms colour is copied channel by channel into a WPF colour, alpha
                 // included.
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
-                    BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
-                BrushColor.Dispose();
+                    colorDialog.Color.A, colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B);
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.pauseColor.Background = myBrush;
                 UserInfo.UpdateSettingString("PauseColor", myBrush.ToString());
@@ -134,10 +132,8 @@ namespace synonia.UserComponent
             System.Windows.Forms.ColorDialog colorDialog = new System.Windows.Forms.ColorDialog();
             if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.Drawing.SolidBrush BrushColor = new System.Drawing.SolidBrush(colorDialog.Color);
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
-                    BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
-                BrushColor.Dispose();
+                    colorDialog.Color.A, colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B);
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.polyphoneColor.Background = myBrush;
                 UserInfo.UpdateSettingString("PolyphoneColor", myBrush.ToString());
@@ -150,10 +146,8 @@ namespace synonia.UserComponent
             System.Windows.Forms.ColorDialog colorDialog = new System.Windows.Forms.ColorDialog();
             if (colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                System.Drawing.SolidBrush BrushColor = new System.Drawing.SolidBrush(colorDialog.Color);
                 System.Windows.Media.Color color = System.Windows.Media.Color.FromArgb(
-                    BrushColor.Color.A, BrushColor.Color.R, BrushColor.Color.G, BrushColor.Color.B);
-                BrushColor.Dispose();
+                    colorDialog.Color.A, colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B);
                 SolidColorBrush myBrush = new SolidColorBrush(color);
                 this.readAloudColor.Background = myBrush;
                 UserInfo.UpdateSettingString("ReadAloudColor", myBrush.ToString());
@@ -199,7 +193,7 @@ namespace synonia.UserComponent
                 }
                 else
                 {
-                    MessageBox.Show($"已是最新版本！");
+                    MessageBox.Show("已是最新版本！");
                 }
                 // The whole reply string is saved whether or not an update was shown.
                 UserInfo.UpdateSettingString("newversioncode", resVer);
