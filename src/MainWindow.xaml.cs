@@ -247,9 +247,9 @@ namespace synonia
                 case "13":
                     // A new instance with its top bar hidden, separate from the shared copywriting
                     // field used by the overlay.
-                    Copywriting copywriting = new Copywriting();
-                    copywriting.copywritingTop.Visibility = Visibility.Hidden;
-                    frame.NavigationService.Navigate(copywriting);
+                    Copywriting copywritingPage = new Copywriting();
+                    copywritingPage.copywritingTop.Visibility = Visibility.Hidden;
+                    frame.NavigationService.Navigate(copywritingPage);
                     break;
                 case "14":
                     frame.NavigationService.Navigate(new UserComponent.ToolsComponent.Md5());
@@ -394,9 +394,9 @@ namespace synonia
                 // When the copywriting tool is the current page, a fresh instance is navigated to
                 // so it reflects the new login state.
                 if (MenuNo == "13") {
-                    Copywriting copywriting1 = new Copywriting();
-                    copywriting1.copywritingTop.Visibility = Visibility.Hidden;
-                    frame.NavigationService.Navigate(copywriting1);
+                    Copywriting copywritingPage = new Copywriting();
+                    copywritingPage.copywritingTop.Visibility = Visibility.Hidden;
+                    frame.NavigationService.Navigate(copywritingPage);
                 }
             }
             else
